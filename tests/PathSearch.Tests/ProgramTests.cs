@@ -19,8 +19,9 @@ namespace PathSearch.Tests
                     File.Copy(Path.Combine(AppContext.BaseDirectory, file), Path.Combine(root, file));
                 foreach (string file in new[] { "top.txt", "a/one.png", "a/b/two.png", ".svn/entries" })
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(root, file)));
-                    File.WriteAllText(Path.Combine(root, file), "x");
+                    string target = Path.Combine(root, file);
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.WriteAllText(target, "x");
                 }
 
                 var start = new ProcessStartInfo("dotnet", "PathSearch.dll") { WorkingDirectory = root, RedirectStandardOutput = true };
